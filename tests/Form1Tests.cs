@@ -116,12 +116,7 @@ namespace ApplicationRegistrationFileMaker.Tests
             return MessageAfter(Field<Button>("bWriteAIF").PerformClick);
         }
 
-        private static string Hex(IEnumerable<byte> bytes)
-        {
-            return string.Concat(bytes.Select(b => b.ToString("X2")));
-        }
-
-        private static readonly string CodeHash = Hex(new SHA1Managed().ComputeHash(Enumerable.Repeat((byte)0x10, 18).ToArray()));
+        private static readonly string CodeHash = string.Concat(new SHA1Managed().ComputeHash(Enumerable.Repeat((byte)0x10, 18).ToArray()).Select(b => b.ToString("X2")));
 
         [Fact]
         public void StartTitlesTheWindowWithTheVersion()
