@@ -126,10 +126,10 @@ namespace ApplicationRegistrationFileMaker
 
         private void tAluData_DragDrop(object sender, DragEventArgs e)
         {
-            
+            Stream readStream = null;
             try
             {
-                Stream readStream = File.OpenRead(aluFilename);
+                readStream = File.OpenRead(aluFilename);
                 this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 
                 // Only the last three characters of the path, upper-cased, pick the layout. A path
@@ -234,6 +234,7 @@ namespace ApplicationRegistrationFileMaker
             }
             catch
             {
+                if (readStream != null) readStream.Close();
                 tAluData.Text = "PROBLEM FOUND WITH THIS ALU"+"\r\n"+"\r\n"+"Check the format of the file";
                 this.Cursor = System.Windows.Forms.Cursors.Default;
 
@@ -278,8 +279,9 @@ namespace ApplicationRegistrationFileMaker
 
         private void bWriteAIF_Click(object sender, EventArgs e)
         {
-            // Each missing field shows a message and then throws, so that no file is written. The
-            // empty catch below absorbs these exceptions.
+            // Each missing field shows a message and then throws a plain Exception, so that no file
+            // is written. The catch below closes the file and reports any other failure.
+            TextWriter tw = null;
             try
             {
                 if (tAid.Text.Length == 0)
@@ -325,7 +327,7 @@ namespace ApplicationRegistrationFileMaker
                 // data length, session size, DIR length, FCI length, ATR flag, app type flag, two
                 // protection flags, strong crypto flag, code hash, and interface letter. Only the
                 // last field has no trailing comma.
-                TextWriter tw = new StreamWriter(outputLocation+"\\"+tMnemonic.Text + ".aif");
+                tw = new StreamWriter(outputLocation+"\\"+tMnemonic.Text + ".aif");
                 tw.Write(tAid.Text.ToUpper() + ",");
                 tw.Write(tMnemonic.Text.ToUpper() + ",");
                 tw.Write(codeLen + ",");
@@ -439,8 +441,10 @@ namespace ApplicationRegistrationFileMaker
                 tw.Close();
                 MessageBox.Show("Registration parameters written to file");
             }
-            catch
+            catch (Exception ex)
             {
+                if (tw != null) tw.Close();
+                if (ex.GetType() != typeof(Exception)) MessageBox.Show("Registration file could not be written: " + ex.Message);
             }
         }
 

@@ -104,9 +104,9 @@ namespace ApplicationRegistrationFileMaker.Tests
             return message;
         }
 
-        private string WriteRegistration(string aid)
+        private string WriteRegistration(string aid, bool withAlu = true)
         {
-            Drop(WriteAlu("app.alc", 0, 18, 2, 1, 3, 4, 0));
+            if (withAlu) Drop(WriteAlu("app.alc", 0, 18, 2, 1, 3, 4, 0));
             Field<TextBox>("tAid").Text = aid;
             Field<TextBox>("tMnemonic").Text = "MyApp";
             Field<ComboBox>("cAppType").SelectedItem = "Shell";
@@ -205,6 +205,12 @@ namespace ApplicationRegistrationFileMaker.Tests
             Assert.Equal("No AID specified", WriteRegistration(""));
 
             Assert.False(File.Exists(Path.Combine(dir, "MyApp.aif")));
+        }
+
+        [Fact]
+        public void WriteRegistrationFileWithoutAnAluSaysItFailed()
+        {
+            Assert.StartsWith("Registration file could not be written: ", WriteRegistration("a0000001", false));
         }
 
         [Fact]
