@@ -42,7 +42,6 @@ namespace ApplicationRegistrationFileMaker
 
              // Builds the title suffix as vMajor.Minor.Build.Revision.
              System.Version myVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
-             string BuildDate = myVersion.Build.ToString();
              string version = "v" + myVersion.Major.ToString() + "." + myVersion.Minor.ToString() + "." + myVersion.Build.ToString() + "." + myVersion.Revision.ToString();
 
              this.Text = "Application Registration File Generator " +version;
@@ -159,7 +158,7 @@ namespace ApplicationRegistrationFileMaker
                 tAluData.Text = tAluData.Text + "MCD Number = 0x";
 
                 string sDisplay = "";
-                bool mcdDisplay = displayHex(mcdno, out sDisplay);
+                displayHex(mcdno, out sDisplay);
                 tAluData.Text = tAluData.Text + sDisplay + "\r\n";
 
                 // Each section is prefixed by a two-byte big-endian length, so bytes 0x01 0x2C
@@ -172,7 +171,7 @@ namespace ApplicationRegistrationFileMaker
                 tAluData.Text = tAluData.Text + "Code size = " + codeLen + " dec\r\n";
                 tAluData.Text = tAluData.Text + "Code = \r\n";
                 
-                bool codeDisplay = displayHex(code, out sDisplay);
+                displayHex(code, out sDisplay);
                 tAluData.Text = tAluData.Text + sDisplay + "\r\n";
 
                 // The hash covers the code section only, is 20 bytes long, and is kept in codeHash
@@ -180,7 +179,7 @@ namespace ApplicationRegistrationFileMaker
                 SHA1 sha = new SHA1CryptoServiceProvider();
                 codeHash=sha.ComputeHash(code);
                 tAluData.Text = tAluData.Text + "SHA-1 hash of the code is:-\r\n";
-                bool codeHashDisplay = displayHex(codeHash, out sDisplay);
+                displayHex(codeHash, out sDisplay);
                 tAluData.Text = tAluData.Text + sDisplay + "\r\n";
 
                 // Sections must be read in this order: code, data, DIR, FCI, signature, KTU. Each
@@ -190,7 +189,7 @@ namespace ApplicationRegistrationFileMaker
                 readStream.Read(data, 0, dataLen);
                 tAluData.Text = tAluData.Text + "Data size = " + dataLen + " dec\r\n";
                 
-                bool dataDisplay = displayHex(data, out sDisplay);
+                displayHex(data, out sDisplay);
                 tAluData.Text = tAluData.Text + sDisplay + "\r\n";
 
                 dirLen = readStream.ReadByte() * 256 + readStream.ReadByte();
@@ -198,7 +197,7 @@ namespace ApplicationRegistrationFileMaker
                 readStream.Read(dir, 0, dirLen);
                 tAluData.Text = tAluData.Text + "DIR size = " + dirLen + " dec\r\n";
                 
-                bool dirDisplay = displayHex(dir, out sDisplay);
+                displayHex(dir, out sDisplay);
                 tAluData.Text = tAluData.Text + sDisplay+ "\r\n";
 
                 fciLen = readStream.ReadByte() * 256 + readStream.ReadByte();
@@ -206,7 +205,7 @@ namespace ApplicationRegistrationFileMaker
                 readStream.Read(fci, 0, fciLen);
                 tAluData.Text = tAluData.Text + "FCI size = " + fciLen + " dec\r\n";
                
-                bool fciDisplay = displayHex(fci, out sDisplay);
+                displayHex(fci, out sDisplay);
                 tAluData.Text = tAluData.Text + sDisplay + "\r\n";
 
                 // The type starts as Unprotected. A non-empty signature makes it Signed, and a
@@ -217,7 +216,7 @@ namespace ApplicationRegistrationFileMaker
                 readStream.Read(sig, 0, sigLen);
                 tAluData.Text = tAluData.Text + "Signature size = " + sigLen + " dec\r\n";
                
-                bool sigDisplay = displayHex(sig, out sDisplay);
+                displayHex(sig, out sDisplay);
                 tAluData.Text = tAluData.Text + sDisplay + "\r\n";
 
                 if (sigLen > 0) tAluType.Text = "Signed";
@@ -226,7 +225,7 @@ namespace ApplicationRegistrationFileMaker
                 readStream.Read(ktu, 0, ktuLen);
                 tAluData.Text = tAluData.Text + "KTU size = " + ktuLen + " dec\r\n";
                
-                bool ktuDisplay = displayHex(ktu, out sDisplay);
+                displayHex(ktu, out sDisplay);
                 tAluData.Text = tAluData.Text + sDisplay + "\r\n";
                 if (ktuLen > 0) tAluType.Text = "Confidential";
                 readStream.Close();
@@ -415,7 +414,7 @@ namespace ApplicationRegistrationFileMaker
 
                 // codeHash holds no value until an ALU has been read.
                 string sDisplay = "";
-                bool codeHashDisplay = displayHex(codeHash, out sDisplay);
+                displayHex(codeHash, out sDisplay);
 
                 // Removes the line breaks displayHex inserts after 16 bytes, so the 20-byte hash
                 // becomes a single field of 40 hex digits.
