@@ -67,7 +67,7 @@ namespace ApplicationRegistrationFileMaker
             this.tAluData.TabIndex = 0;
             this.tAluData.Text = "Drag and drop an ALU here";
             this.toolTip1.SetToolTip(this.tAluData, "Drag an ALU file onto this box");
-            this.tAluData.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
+            this.tAluData.TextChanged += new System.EventHandler(this.tAluData_TextChanged);
             this.tAluData.DragDrop += new System.Windows.Forms.DragEventHandler(this.tAluData_DragDrop);
             this.tAluData.DragEnter += new System.Windows.Forms.DragEventHandler(this.tAluData_DragEnter);
             // 

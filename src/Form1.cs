@@ -80,7 +80,7 @@ namespace ApplicationRegistrationFileMaker
 
         }
 
-        private void textBox1_TextChanged(object sender, EventArgs e)
+        private void tAluData_TextChanged(object sender, EventArgs e)
         {
 
         }
@@ -134,8 +134,8 @@ namespace ApplicationRegistrationFileMaker
                 // Only the last three characters of the path, upper-cased, pick the layout. A path
                 // shorter than three characters makes Substring throw, which ends in the error
                 // text below.
-                string ALUFile = aluFilename.Substring(aluFilename.Length - 3, 3).ToUpper();
-                switch (ALUFile)
+                string aluExtension = aluFilename.Substring(aluFilename.Length - 3, 3).ToUpper();
+                switch (aluExtension)
                 {
                     // An AUR file carries a 56-byte header ahead of the MCD number; it is read and
                     // skipped. ALC and any other extension start directly at the MCD number.
@@ -256,24 +256,24 @@ namespace ApplicationRegistrationFileMaker
         {
             // Accepts an even count of 2 to 32 hex digits, which is 1 to 16 whole bytes.
             // "A0000001" passes, while "A00" and the empty string fail.
-            Regex objAlphaNumericPattern = new Regex(@"^([0-9a-fA-F][0-9a-fA-F]){1,16}$");
+            Regex objByteMultiplePattern = new Regex(@"^([0-9a-fA-F][0-9a-fA-F]){1,16}$");
 
-            return objAlphaNumericPattern.IsMatch(strToCheck);
+            return objByteMultiplePattern.IsMatch(strToCheck);
         }
 
         public bool IsHexByte(string strToCheck)
         {
             // True when every character is a hex digit. The empty string passes.
-            Regex objAlphaNumericPattern = new Regex("[^a-fA-F0-9]");
-            return !objAlphaNumericPattern.IsMatch(strToCheck);
+            Regex objNonHexPattern = new Regex("[^a-fA-F0-9]");
+            return !objNonHexPattern.IsMatch(strToCheck);
         }
 
         public bool IsNumber(string strToCheck)
         {
             // True when every character is a decimal digit. The empty string passes, so a caller
             // converting the text must expect that case.
-            Regex objAlphaNumericPattern = new Regex("[^0-9]");
-            return !objAlphaNumericPattern.IsMatch(strToCheck);
+            Regex objNonDigitPattern = new Regex("[^0-9]");
+            return !objNonDigitPattern.IsMatch(strToCheck);
         }
 
         private void bWriteAIF_Click(object sender, EventArgs e)
